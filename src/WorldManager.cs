@@ -28,7 +28,7 @@ public class WorldManager : MonoBehaviour {
     }
 
     IEnumerator LoadAvatar() {
-        WWW www = new WWW(StaticVariables.aviURL);
+        using WWW www = new WWW(StaticVariables.aviURL);
         yield return www;
         Texture2D Texture = www.texture;
         // Rescaled to 75x75 first so each grid cell is an exact 25x25 slice; integer division

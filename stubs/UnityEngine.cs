@@ -76,17 +76,20 @@ namespace UnityEngine {
 		public void Apply() { }
 	}
 
-	public class WWW {
+	public class WWW : IDisposable {
 		public Texture2D texture;
+		HttpClient client = new();
 
 		public WWW(string url) {
 			Uri uri = new(url);
-			byte[] bytes = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : new HttpClient().GetByteArrayAsync(uri).Result;
+			byte[] bytes = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : client.GetByteArrayAsync(uri).Result;
 			StbImage.stbi_set_flip_vertically_on_load(1);
 			ImageResult image = ImageResult.FromMemory(bytes, ColorComponents.RedGreenBlueAlpha);
 			texture = new Texture2D(image.Width, image.Height);
 			texture.SetPixels32(image.Data.Chunk(4).Select(p => new Color32(p[0], p[1], p[2], p[3])).ToArray());
 		}
+
+		public void Dispose() => client.Dispose();
 	}
 
 	/// <summary>
